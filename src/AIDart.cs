@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 public enum DARTSTATE{
+	NONE,
 	WAITING,
 	THROWN,
 	HITTED
@@ -56,7 +57,7 @@ public class AIDart : MonoBehaviour {
 	void select_target()
 	{
 	
-		if( _sGameController._GameMode == GAMEMODES.STANDARD || _sGameController._GameMode == GAMEMODES._501){
+		if( _sGameController._GameMode == GAMEMODES.STANDARD || _sGameController._GameMode == GAMEMODES._301 || _sGameController._GameMode == GAMEMODES._501){
 		switch (DifficultyIndex)
 		{
 			case 0:

@@ -1,0 +1,4 @@
+public static class FentaNorConstants
+{
+	public static bool _BackButtonEnable;
+}

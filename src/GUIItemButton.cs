@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// A touch that begins on the button reports it to the manager of its screen, while that screen's
+/// ScreenManager takes input.
+/// </summary>
+public class GUIItemButton : GUIItem
+{
+	void Update ()
+	{
+		if (Input.touchCount == 0 || Input.GetTouch (0).phase != TouchPhase.Began)
+			return;
+		GUITexture tTexture = GetComponent<GUITexture> ();
+		if (tTexture == null || !tTexture.HitTest (Input.GetTouch (0).position))
+			return;
+		for (Transform t = transform; t != null; t = t.parent) {
+			GUIItemsManager tManager = t.GetComponent<GUIItemsManager> ();
+			if (tManager != null) {
+				if (tManager._screenManager != null && tManager._screenManager.IsInputEnabled ())
+					tManager.OnSelectedEvent (this);
+				return;
+			}
+		}
+	}
+}
