@@ -149,6 +149,7 @@ namespace UnityEngine
 			p?.children.Add(this);
 		}
 		public int childCount => children.Count;
+		public int GetSiblingIndex() => parent == null ? 0 : parent.children.IndexOf(this);
 		public Transform GetChild(int i) => children[i];
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		internal IEnumerable<Transform> Descendants() => new[] { this }.Concat(children.SelectMany(c => c.Descendants()));
