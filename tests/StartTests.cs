@@ -1,14 +1,73 @@
+using System;
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class StartTests
 {
 	[Fact]
-	public void FirstStartShowsTheLoadingScreenThenTheMainMenu()
+	public void FirstStartShowsTheLoadingScreenThenTheMainMenuWithMusic()
 	{
 		var game = new Game();
 		Assert.Equal(500, game.Coins);
 		Assert.Equal("LoadingScreen", game.MainScreen);
+		Assert.True(game.Controller._soundPlayer.BGMUSICOBJ.isPlaying);
 		game.Run("wait 1.5");
 		Assert.Equal("MainScreen", game.MainScreen);
+		Assert.Equal("500", game.Text("CoinText"));
+	}
+
+	[Fact]
+	public void ASecondStartKeepsTheCoinsAndTheMusicSettingAndShowsNoBonusThatDay()
+	{
+		var first = new Game().AtMainMenu();
+		first.Run("tap SettingsButton", "tap MusicOff");
+		var second = new Game(first.PrefsFile);
+		Assert.False(second.Controller._soundPlayer.BGMUSICOBJ.isPlaying);
+		Assert.Equal(1, second.Controller._soundPlayer.soundIndex);
+		Assert.DoesNotContain("DailyBonusScreen", second.Run("wait 3"));
+		Assert.Equal(600, second.Coins);
+		Assert.Equal("MainScreen", second.MainScreen);
+	}
+
+	[Fact]
+	public void DailyBonusPopupPaysTheFirstDayAndClosesOnBackButtonOrBack()
+	{
+		var game = new Game();
+		Assert.DoesNotContain("DailyBonusScreen", game.Run("wait 1.9"));
+		Assert.Contains("MainScreenManager: MainScreen (no input)", game.Run("wait 1"));
+		Assert.Equal(600, game.Coins);
+		Assert.Equal(Color.red, GameObject.Find("DailyBonusScreen").transform.Find("Day1/DayText").GetComponent<GUIText>().color);
+		Assert.Equal(Color.white, GameObject.Find("DailyBonusScreen").transform.Find("Day2/DayText").GetComponent<GUIText>().color);
+		string shown = game.Run("tap BackButton");
+		Assert.DoesNotContain("DailyBonusScreen", shown);
+		Assert.Contains("SettingScreen2", game.Run("tap SettingsButton"));
+
+		var other = new Game();
+		Assert.DoesNotContain("DailyBonusScreen", other.Run("wait 3", "back"));
+		Assert.Contains("MainScreenManager: MainScreen |", other.Shown);
+	}
+
+	[Theory]
+	[InlineData(25, 2, 250)]
+	[InlineData(25, 3, 500)]
+	[InlineData(25, 4, 750)]
+	[InlineData(25, 5, 1000)]
+	[InlineData(25, 7, 1000)]
+	[InlineData(50, 4, 100)]
+	[InlineData(1, 3, 0)]
+	public void DailyBonusFollowsTheStreak(int hoursSinceLastBonus, int streak, int bonus)
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "darts-test-" + Path.GetRandomFileName());
+		DateTime last = DateTime.Now.AddHours(-hoursSinceLastBonus);
+		File.WriteAllLines(prefs, new[]
+		{
+			"i\tfirstTime\t1", "i\tOneTime\t1", "i\tDartsCoins\t0", "i\tBounsSequence1\t1", "i\tBounsSequence\t" + streak,
+			"s\tstorDate\t" + Convert.ToString(last), "i\tStoreYear\t" + last.Year, "i\tStoreMonth\t" + last.Month, "i\tStoreDay\t" + last.Day
+		});
+		var game = new Game(prefs);
+		game.Run("wait 3");
+		Assert.Equal(bonus, game.Coins);
+		Assert.Equal(bonus > 0, GameObject.Find("DailyBonusScreen") != null);
 	}
 }
