@@ -2091,7 +2091,7 @@ public class GameController : MonoBehaviour
 	IEnumerator showRevivePopup()
 	{
 		yield return new WaitForSeconds(.7f);
-		if(_GUIEVENTS!=GUIEVENTS.Reviev)
+		if(_GUIEVENTS==GUIEVENTS.GamePlay)
 		{
 			
 			_GUIEVENTS=GUIEVENTS.Reviev;

@@ -21,6 +21,7 @@ public class Game
 		PrefsFile = prefsFile ?? Path.Combine(Path.GetTempPath(), "darts-test-" + Path.GetRandomFileName());
 		PlayerPrefs.filePath = PrefsFile;
 		GameController.screenIndex = 100;
+		GameController.AIturn = false;
 		DailyBonus.checkedDailyBonus = 0;
 		FentaNorConstants._BackButtonEnable = false;
 		NativePlatform.Requests.Clear();
@@ -42,6 +43,16 @@ public class Game
 	public GameController Controller => GameController.instance;
 	public string MainScreen => Controller._guiHandler._mainScreenManager._CurrentScreen.name;
 	public string Text(string name) => Object.FindObjectsOfType<GUIText>().Last(t => t.name == name).text;
+
+	/// <summary>Waits for the player's next turn, then throws at each segment.</summary>
+	public string Throw(params string[] segments)
+	{
+		for (int i = 0; i < 100 && !(Controller.TurnControll != TURN.AITURN && Controller.TurnControll != TURN.NONE && Controller.curDartCount == 0
+			&& Controller._USERINPUTSTATES == GameController.USERINPUTSTATES.None); i++)
+			Run("wait 0.5");
+		foreach (var segment in segments) Run("throw " + segment);
+		return Shown;
+	}
 
 	/// <summary>Past the first start's loading screen and daily bonus, on MainScreen.</summary>
 	public Game AtMainMenu()
