@@ -36,6 +36,7 @@ public class Game
 	public string Run(params string[] commands)
 	{
 		foreach (var c in commands) Shown = Host.Run(c);
+		Assert.Empty(UnityEngine.Debug.errors);
 		return Shown;
 	}
 

@@ -142,4 +142,29 @@ public class MenuTests
 		game.Run("tap SettingsButton", "tap HomeButton");
 		Assert.Equal(("MainScreen", 0), (game.MainScreen, Application.loadedLevel));
 	}
+
+	[Fact]
+	public void ACustomBuildHidesTheCoinShopAndMayReturnToTheHostMenu()
+	{
+		Game CustomBuild()
+		{
+			var custom = new Game();
+			ExternalInterfaceHandler.Instance.BuildType = eEXTERNAL_Build_Type.CustomWithQuit;
+			return custom.AtMainMenu();
+		}
+		var game = CustomBuild();
+		Assert.EndsWith("buttons: SinglePlayerButton, PassAndPlayButton, SettingsButton, Tournament, Offline, Home, Play, ReturnToMainMenu | texts: CoinText=\"500\"", Buttons(game.Shown));
+		Assert.EndsWith("PassAndPlayScreen | buttons: ModePrevButton, ModeNextButton, StartButton, HomeButton | texts: CoinText=\"600\", ModeText=\"301\"", Buttons(game.Run("tap PassAndPlayButton")));
+		Assert.Contains("platform: ApplicationQuit()", CustomBuild().Run("tap ReturnToMainMenu"));
+	}
+
+	[Fact]
+	public void PassAndPlayScreenReturnsHome()
+	{
+		var game = new Game().AtMainMenu();
+		game.Run("tap PassAndPlayButton", "tap HomeButton");
+		Assert.Equal("MainScreen", game.MainScreen);
+		Assert.DoesNotContain("BgScreenManager", game.Run("tap PassAndPlayButton", "back"));
+		Assert.Equal("MainScreen", game.MainScreen);
+	}
 }
