@@ -471,13 +471,13 @@ namespace Example
 		public static readonly int[] BoardOrder = { 20, 1, 18, 4, 13, 6, 10, 15, 2, 17, 3, 19, 7, 16, 8, 11, 14, 9, 12, 5 };
 		static readonly string[] TicTacToeCells = { "10", "12", "13", "20", "25", "8", "16", "7", "17" };
 
-		static Transform Segment(string name, Transform board, float x, float y, float z, float size)
+		static Transform Segment(string name, Transform board, float x, float y, float z, float size, float aimY = 0)
 		{
 			var go = Obj(name, board, x, y, z);
 			go.tag = "Board";
 			Add<BoxCollider>(go, c => c.size = new Vector3(size, size, 0.1f));
 			Add<MeshRenderer>(go, r => r.enabled = false);
-			Obj("AimPoint", go.transform, 0, 0, -0.2f);
+			Obj("AimPoint", go.transform, 0, aimY, -0.2f - z);
 			return go.transform;
 		}
 
@@ -485,9 +485,9 @@ namespace Example
 		{
 			var board = Obj("DartBoard", null, 0, 0, 10);
 			var t = board.transform;
-			Segment("z_0", t, 0, 0, 0.3f, 40);
+			Segment("z_0", t, 0, 0, 0.3f, 40, 3.2f);
 			Segment("Bull'sEye_25", t, 0, 0, 0, 0.3f);
-			Segment("Bull_25", t, 0, 0, 0.05f, 0.8f);
+			Segment("Bull_25", t, 0, 0, 0.05f, 0.8f, 0.28f);
 			for (int k = 0; k < 20; k++)
 			{
 				double a = k * Math.PI / 10;
