@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000;
 		public bool orthographic;
 		public float orthographicSize = 5;
 		public float depth;
@@ -39,8 +38,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 		public Transform transform => collider.transform;
 	}
 
@@ -80,7 +77,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
-		public bool useGravity = true;
 	}
 
 	public static class Physics
@@ -97,7 +93,7 @@ namespace UnityEngine
 				if (box.enabled && box.Intersect(ray, out float d) && d <= best)
 				{
 					best = d; found = true;
-					hit = new RaycastHit { collider = box, distance = d, point = ray.GetPoint(d) };
+					hit = new RaycastHit { collider = box };
 				}
 			return found;
 		}
@@ -108,17 +104,15 @@ namespace UnityEngine
 			foreach (var body in Object.FindObjectsOfType<Rigidbody>())
 			{
 				if (body.isKinematic) continue;
-				Vector3 g = body.useGravity ? gravity : Vector3.zero;
-				body.transform.position = body.transform.position + body.velocity * dt + g * (0.5f * dt * dt);
-				body.velocity = body.velocity + g * dt;
+				body.transform.position = body.transform.position + body.velocity * dt + gravity * (0.5f * dt * dt);
+				body.velocity = body.velocity + gravity * dt;
 			}
 		}
 	}
 
 	public class Material : Object
 	{
-		public Color color = Color.white;
-		public Vector2 mainTextureScale = Vector2.one;
+		public Vector2 mainTextureScale = new Vector2(1, 1);
 		public Material() { }
 		public Material(string name) { this.name = name; }
 	}
@@ -172,6 +166,5 @@ namespace UnityEngine
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public Color color = Color.white;
 	}
 }

@@ -142,7 +142,6 @@ namespace UnityEngine
 		}
 
 		internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat) => invokes.Add((mb, method, Time.time + time, repeat));
-		internal static void CancelInvokes(MonoBehaviour mb) => invokes.RemoveAll(i => i.mb == (object)mb);
 
 		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
@@ -174,7 +173,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StopCoroutines(MonoBehaviour mb) => coroutines.RemoveAll(e => e.c.owner == (object)mb);
 
 		// ---------------------------------------------------------------- destruction and levels
 

@@ -28,7 +28,6 @@ namespace UnityEngine
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 	}
@@ -38,9 +37,7 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero => new Vector2(0, 0);
-		public static Vector2 one => new Vector2(1, 1);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
@@ -50,7 +47,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white => new Color(1, 1, 1, 1);
 		public static Color red => new Color(1, 0, 0, 1);
-		public static Color clear => new Color(0, 0, 0, 0);
 		public static Color Lerp(Color x, Color y, float t)
 		{
 			t = Mathf.Clamp01(t);
@@ -93,6 +89,5 @@ namespace UnityEngine
 		public static void InitState(int seed) { random = new System.Random(seed); }
 		/// <summary>The upper bound is excluded.</summary>
 		public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
-		public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 	}
 }

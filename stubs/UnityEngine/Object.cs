@@ -87,7 +87,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-		public T GetComponentInChildren<T>() => transform.Descendants().SelectMany(t => t.gameObject.components).OfType<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>() => transform.Descendants().SelectMany(t => t.gameObject.components).OfType<T>().ToArray();
 
 		public void SendMessage(string method, object value = null)
@@ -128,12 +127,11 @@ namespace UnityEngine
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
 		public void SendMessage(string method, object value = null) => gameObject.SendMessage(method, value);
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform mParent;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -151,7 +149,6 @@ namespace UnityEngine
 		public int childCount => children.Count;
 		public int GetSiblingIndex() => parent == null ? 0 : parent.children.IndexOf(this);
 		public Transform GetChild(int i) => children[i];
-		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		internal IEnumerable<Transform> Descendants() => new[] { this }.Concat(children.SelectMany(c => c.Descendants()));
 
 		/// <summary>A child by name or by path, active or not.</summary>
@@ -230,9 +227,7 @@ namespace UnityEngine
 
 		public void Invoke(string method, float time) => Engine.AddInvoke(this, method, time, -1);
 		public void InvokeRepeating(string method, float time, float repeatRate) => Engine.AddInvoke(this, method, time, repeatRate);
-		public void CancelInvoke() => Engine.CancelInvokes(this);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-		public void StopAllCoroutines() => Engine.StopCoroutines(this);
 		public static void print(object message) => Debug.Log(message);
 	}
 

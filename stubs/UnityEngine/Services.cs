@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
@@ -34,7 +34,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public TouchPhase phase;
 		public Vector2 position;
 		public Vector2 deltaPosition;
@@ -105,14 +104,10 @@ namespace UnityEngine
 		}
 
 		internal static void Reload() => prefs = null;
-		public static bool HasKey(string key) => Prefs.ContainsKey(key);
 		public static int GetInt(string key, int defaultValue = 0) => Prefs.TryGetValue(key, out var v) && v.type == 'i' ? int.Parse(v.value) : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0) => Prefs.TryGetValue(key, out var v) && v.type == 'f' ? float.Parse(v.value, CultureInfo.InvariantCulture) : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => Prefs.TryGetValue(key, out var v) && v.type == 's' ? v.value : defaultValue;
 		public static void SetInt(string key, int value) => Set(key, 'i', value.ToString());
-		public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString(CultureInfo.InvariantCulture));
 		public static void SetString(string key, string value) => Set(key, 's', value);
-		public static void DeleteAll() { Prefs.Clear(); Save(); }
 
 		static void Set(string key, char type, string value)
 		{
@@ -128,7 +123,6 @@ namespace UnityEngine
 		public static readonly List<string> errors = new List<string>();
 		public static bool echo = Environment.GetEnvironmentVariable("DARTS_LOG") == "1";
 		public static void Log(object message) { if (echo) Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) => Log(message);
 		public static void LogError(object message) { errors.Add("" + message); Log(message); }
 		public static void LogException(Exception e) { errors.Add(e.ToString()); Log(e); }
 	}
