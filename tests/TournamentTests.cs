@@ -7,6 +7,7 @@ public class TournamentTests
 	public void ATournamentGamePostsItsScoreAndMayBePlayedAgain()
 	{
 		var game = new Game().AtMainMenu();
+		Assert.Equal(GameSceneHandler.eGameStates.Normal_Mode, GameSceneHandler.Instance._eGameStates);
 		game.Run("tap Tournament");
 		Assert.Equal(GameSceneHandler.eGameStates.M_Sports_Mode, GameSceneHandler.Instance._eGameStates);
 		Assert.False(FentaNorConstants._BackButtonEnable);
