@@ -69,7 +69,7 @@ namespace Example
 		static GUIItemButton FindButton(string name)
 		{
 			var buttons = UnityEngine.Object.FindObjectsOfType<GUIItemButton>().Where(b => b.enabled && b.name.Trim() == name && b.GetComponent<GUITexture>() != null).ToList();
-			return buttons.FirstOrDefault(b => b.GetComponentInParentManager()?._screenManager?.IsInputEnabled() == true) ?? buttons.FirstOrDefault();
+			return buttons.FirstOrDefault(b => b.GetManager()?._screenManager?.IsInputEnabled() == true) ?? buttons.FirstOrDefault();
 		}
 
 		void Touch(TouchPhase phase, Vector2 position, Vector2 delta)
@@ -155,16 +155,6 @@ namespace Example
 		{
 			if (list.Count > shown) s.AppendLine($"  {label}: {string.Join("; ", list.Skip(shown))}");
 			shown = list.Count;
-		}
-	}
-
-	static class Lookup
-	{
-		public static GUIItemsManager GetComponentInParentManager(this Component c)
-		{
-			for (Transform t = c.transform; t != null; t = t.parent)
-				if (t.GetComponent<GUIItemsManager>() != null) return t.GetComponent<GUIItemsManager>();
-			return null;
 		}
 	}
 }

@@ -12,4 +12,17 @@ public enum eGUI_ITEM_TYPE
 public class GUIItem : MonoBehaviour
 {
 	public eGUI_ITEM_TYPE meGUIItemType;
+
+	/// <summary>
+	/// The manager of the screen that holds this item.
+	/// </summary>
+	public GUIItemsManager GetManager ()
+	{
+		for (Transform t = transform; t != null; t = t.parent) {
+			GUIItemsManager tManager = t.GetComponent<GUIItemsManager> ();
+			if (tManager != null)
+				return tManager;
+		}
+		return null;
+	}
 }

@@ -13,13 +13,8 @@ public class GUIItemButton : GUIItem
 		GUITexture tTexture = GetComponent<GUITexture> ();
 		if (tTexture == null || !tTexture.HitTest (Input.GetTouch (0).position))
 			return;
-		for (Transform t = transform; t != null; t = t.parent) {
-			GUIItemsManager tManager = t.GetComponent<GUIItemsManager> ();
-			if (tManager != null) {
-				if (tManager._screenManager != null && tManager._screenManager.IsInputEnabled ())
-					tManager.OnSelectedEvent (this);
-				return;
-			}
-		}
+		GUIItemsManager tManager = GetManager ();
+		if (tManager != null && tManager._screenManager != null && tManager._screenManager.IsInputEnabled ())
+			tManager.OnSelectedEvent (this);
 	}
 }
