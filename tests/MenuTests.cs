@@ -46,7 +46,8 @@ public class MenuTests
 	public void SinglePlayerScreenLeadsToEachMode()
 	{
 		var game = new Game().AtSinglePlayerScreen();
-		Assert.Equal("301SelectionScreen", game.Run("tap 301Button").Length > 0 ? game.MainScreen : "");
+		game.Run("tap 301Button");
+		Assert.Equal("301SelectionScreen", game.MainScreen);
 		game.Run("tap HomeButton", "tap 501Button");
 		Assert.Equal("501SelectionScreen", game.MainScreen);
 		game.Run("back", "tap TicTacToeButton");
@@ -122,7 +123,8 @@ public class MenuTests
 		Assert.Equal(0, PlayerPrefs.GetInt("SoundIndex"));
 
 		Assert.Contains("TutorialScreen", game.Run("tap TutorialButton"));
-		Assert.Equal("SettingScreen2", game.Run("back").Length > 0 ? game.MainScreen : "");
+		game.Run("back");
+		Assert.Equal("SettingScreen2", game.MainScreen);
 		game.Run("tap TutorialButton", "tap BackButton");
 		Assert.Equal("SettingScreen2", game.MainScreen);
 

@@ -115,8 +115,10 @@ public class ModeTests
 		Assert.Equal(("PausedScreen", 0f), (game.MainScreen, Time.timeScale));
 		game.Run("tap PlayButton");
 		Assert.Equal(("GamePlayScreen", 1f), (game.MainScreen, Time.timeScale));
-		Assert.Equal("PausedScreen", game.Run("back").Length > 0 ? game.MainScreen : "");
-		Assert.Equal("GamePlayScreen", game.Run("back").Length > 0 ? game.MainScreen : "");
+		game.Run("back");
+		Assert.Equal("PausedScreen", game.MainScreen);
+		game.Run("back");
+		Assert.Equal("GamePlayScreen", game.MainScreen);
 		game.Run("tap PauseButton", "tap RestartButton");
 		Assert.Equal(("MainScreen", 0, 1f), (game.MainScreen, Application.loadedLevel, Time.timeScale));
 		game.Run("tap PassAndPlayButton", "tap StartButton", "wait 1", "tap PauseButton", "tap HomeButton");
