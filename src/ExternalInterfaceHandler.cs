@@ -65,6 +65,12 @@ public class ExternalInterfaceHandler : MonoBehaviour
 		NativePlatform.SendRequest (name, type.ToString (), data);
 	}
 
+	/// <summary>The microphone opt-out setting that the platform keeps.</summary>
+	public bool IsMicOptedOut ()
+	{
+		return NativePlatform.MicStatus == "1";
+	}
+
 	public void OnRequestResult (string message)
 	{
 		string[] tParts = message.Split ('|');

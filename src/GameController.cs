@@ -2454,7 +2454,7 @@ public class GameController : MonoBehaviour
 			
 		}
 		
-		if(
+		else if(
 			
 			_TTTAssets.scores[3].PlayerClosed==true &&_TTTAssets.scores[4].PlayerClosed==true&& _TTTAssets.scores[5].PlayerClosed==true  ||
 			_TTTAssets.scores[1].PlayerClosed==true &&_TTTAssets.scores[4].PlayerClosed==true&& _TTTAssets.scores[7].PlayerClosed==true  
@@ -2468,7 +2468,7 @@ public class GameController : MonoBehaviour
 		}
 		
 		
-		if(
+		else if(
 			
 			_TTTAssets.scores[0].PlayerClosed==true &&_TTTAssets.scores[3].PlayerClosed==true&& _TTTAssets.scores[6].PlayerClosed==true  ||
 			_TTTAssets.scores[2].PlayerClosed==true &&_TTTAssets.scores[5].PlayerClosed==true&& _TTTAssets.scores[8].PlayerClosed==true 
@@ -2481,7 +2481,7 @@ public class GameController : MonoBehaviour
 			
 		}
 		
-		if(
+		else if(
 			
 			_TTTAssets.scores[0].PlayerClosed==true &&_TTTAssets.scores[4].PlayerClosed==true&& _TTTAssets.scores[8].PlayerClosed==true ||
 			_TTTAssets.scores[2].PlayerClosed==true &&_TTTAssets.scores[4].PlayerClosed==true&& _TTTAssets.scores[6].PlayerClosed==true  
@@ -2509,7 +2509,7 @@ public class GameController : MonoBehaviour
 			
 		}
 		
-		if(
+		else if(
 			
 			_TTTAssets.scores[3].OpponentClosed==true &&_TTTAssets.scores[4].OpponentClosed==true&& _TTTAssets.scores[5].OpponentClosed==true  ||
 			_TTTAssets.scores[1].OpponentClosed==true &&_TTTAssets.scores[4].OpponentClosed==true&& _TTTAssets.scores[7].OpponentClosed==true  
@@ -2523,7 +2523,7 @@ public class GameController : MonoBehaviour
 		}
 		
 		
-		if(
+		else if(
 			
 			_TTTAssets.scores[0].OpponentClosed==true &&_TTTAssets.scores[3].OpponentClosed==true&& _TTTAssets.scores[6].OpponentClosed==true  ||
 			_TTTAssets.scores[2].OpponentClosed==true &&_TTTAssets.scores[5].OpponentClosed==true&& _TTTAssets.scores[8].OpponentClosed==true 
@@ -2536,7 +2536,7 @@ public class GameController : MonoBehaviour
 			
 		}
 		
-		if(
+		else if(
 			
 			_TTTAssets.scores[0].OpponentClosed==true &&_TTTAssets.scores[4].OpponentClosed==true&& _TTTAssets.scores[8].OpponentClosed==true  ||
 			_TTTAssets.scores[2].OpponentClosed==true &&_TTTAssets.scores[4].OpponentClosed==true&& _TTTAssets.scores[6].OpponentClosed==true 

@@ -79,7 +79,9 @@ public class SettingScreenManager : GUIItemsManager  {
     }
     void SetMicButtonStatus()
     {
-
+        bool tOptedOut = ExternalInterfaceHandler.Instance.IsMicOptedOut();
+        _OptOutOn.SetActive(!tOptedOut);
+        _OptOutoff.SetActive(tOptedOut);
     }
     
 

@@ -26,6 +26,7 @@ public class Game
 		FentaNorConstants._BackButtonEnable = false;
 		NativePlatform.Requests.Clear();
 		NativePlatform.BillingPaid = false;
+		NativePlatform.MicStatus = "0";
 		TournamentService.Calls.Clear();
 		TournamentService.PlayAgainAllowed = true;
 		UnityEngine.Random.InitState(7);

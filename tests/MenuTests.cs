@@ -112,13 +112,15 @@ public class MenuTests
 	public void SettingsTurnMusicOffAndOnAndLeadToTheirScreens()
 	{
 		var game = new Game().AtMainMenu();
-		game.Run("tap SettingsButton", "tap MusicOff");
-		Assert.Contains("music off", game.Shown);
+		Assert.Contains(", OptOutOn, HomeButton", game.Run("tap SettingsButton"));
+		Assert.Contains("music off", game.Run("tap MusicOff"));
 		Assert.DoesNotContain("sounds", game.Run("tap OptOutOn"));
+		Assert.Contains(", OptOutoff, HomeButton", game.Shown);
 		Assert.Contains("platform: MicStatus(1)", game.Shown);
 		Assert.Contains("opened: http://privacy.example/privacy-policy/", game.Run("tap Privacy Policy"));
 		Assert.Contains("music on", game.Run("tap MusicOn"));
 		Assert.Contains("sounds: Button", game.Run("tap OptOutoff"));
+		Assert.Contains(", OptOutOn, HomeButton", game.Shown);
 		Assert.Contains("platform: MicStatus(0)", game.Shown);
 		Assert.Equal(0, PlayerPrefs.GetInt("SoundIndex"));
 

@@ -85,16 +85,17 @@ public class ModeTests
 	}
 
 	[Fact]
-	public void TicTacToeColumnWinsAndACellClosedByTheComputerTakesNoMarks()
+	public void TicTacToeMarkClosingARowAndAColumnPaysOnceAndACellClosedByTheComputerTakesNoMarks()
 	{
 		var game = StartTicTacToe();
-		game.Controller._TTTAssets.scores[1].OpponentClosed = true;
-		game.Throw("T_12");
-		Assert.Equal(0, game.Controller._TTTAssets.scores[1].PlayerClosedCount);
-		game.Run("throw T_20", "throw T_16");
+		game.Controller._TTTAssets.scores[5].OpponentClosed = true;
+		game.Throw("T_8");
+		Assert.Equal(0, game.Controller._TTTAssets.scores[5].PlayerClosedCount);
+		game.Run("throw T_12", "throw T_13");
+		game.Throw("T_20", "T_16");
 		Assert.Equal("GamePlayScreen", game.MainScreen);
 		game.Throw("T_10");
-		Assert.Equal("TTTGameWon", game.MainScreen);
+		Assert.Equal(("TTTGameWon", 650, "100"), (game.MainScreen, game.Coins, game.Text("P1_cash")));
 	}
 
 	[Fact]

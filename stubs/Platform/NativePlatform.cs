@@ -1,7 +1,8 @@
 // Stand-in for the phone's platform services behind ExternalInterfaceHandler: billing, ads,
 // analytics, leaderboard, rating, quitting and the microphone setting. It records every request;
 // billing answers unpaid (only a test's own call sets BillingPaid), the rewarded video answers
-// watched, ApplicationQuit ends the app, and the rest is only recorded. Answers and the back
+// watched, MicStatus keeps the microphone opt-out ("1" opted out, "0" not, at first "0") and
+// answers with it, ApplicationQuit ends the app, and the rest is only recorded. Answers and the back
 // button reach the game as messages to the named object, as a native plug-in's would.
 using System.Collections.Generic;
 using UnityEngine;
@@ -10,6 +11,7 @@ public static class NativePlatform
 {
 	public static readonly List<string> Requests = new List<string>();
 	public static bool BillingPaid;
+	public static string MicStatus = "0";
 
 	public static void SendRequest(string receiver, string type, string data)
 	{
@@ -18,6 +20,8 @@ public static class NativePlatform
 			Answer(receiver, type, data, BillingPaid ? "true" : "false");
 		else if (type == "Show_Video_Ads")
 			Answer(receiver, type, data, "true");
+		else if (type == "MicStatus")
+			Answer(receiver, type, data, MicStatus = data);
 		else if (type == "ApplicationQuit")
 			Application.Quit();
 	}
