@@ -64,14 +64,12 @@ public class DailyBonus : MonoBehaviour
             if (_year >= PlayerPrefs.GetInt("StoreYear"))
             {
 
-                // Passes when today's day-of-month is later than the stored one, or earlier with a
-                // later month, or earlier with an earlier month and a later year. Example: stored
-                // 31 Jan, today 1 Feb passes.
-                if ((_day < PlayerPrefs.GetInt("StoreDay")) && (_month > PlayerPrefs.GetInt("StoreMonth")) || (_day > PlayerPrefs.GetInt("StoreDay")) || ((_day < PlayerPrefs.GetInt("StoreDay") && _month < PlayerPrefs.GetInt("StoreMonth") && (_year > PlayerPrefs.GetInt("StoreYear")))))
+                // Passes when today is a later date than the stored one. Example: stored 31 Jan,
+                // today 1 Feb passes, and so does the same day of a later month.
+                if (DateTime.Today > new DateTime(PlayerPrefs.GetInt("StoreYear"), PlayerPrefs.GetInt("StoreMonth"), PlayerPrefs.GetInt("StoreDay")))
                 {
-                    // Days counts whole 24-hour spans. Stored 22:00, checked at 21:00 the next day
-                    // gives 0, so neither branch below sets the flag.
-                    TimeSpan _totalTime = DateTime.Now - DateTime.Parse(PlayerPrefs.GetString("storDate"));
+                    // Days counts calendar days. Stored 22:00, checked at 21:00 the next day gives 1.
+                    TimeSpan _totalTime = DateTime.Today - DateTime.Parse(PlayerPrefs.GetString("storDate")).Date;
                     if (_totalTime.Days == 1)
                     {
                         _dailyBonusShow = true;

@@ -1123,7 +1123,7 @@ public class GameController : MonoBehaviour
 				{
 					ResetUserDart();
 				}
-				else 
+				else if(TurnControll!=TURN.NONE)
 				{
 					
 					savePreviousTurnScore();
@@ -1177,7 +1177,7 @@ public class GameController : MonoBehaviour
 				ResetUserDart();
 			}
 				
-			else if(_GamePlayTypes==GAMEPLAYTYPES.SinglePlayer)
+			else if(_GamePlayTypes==GAMEPLAYTYPES.SinglePlayer&&TurnControll!=TURN.NONE)
 			{
 				
 				StartCoroutine(changeTurn(TURN.USERTURN));
@@ -1217,7 +1217,7 @@ public class GameController : MonoBehaviour
 		_sAIDart.aidartTransform.position=DartPostionsClass.HidingPosition;
 		if(curDartCount<dartcountneeded)
 		{ResetAiDart();}
-		else 
+		else if(TurnControll!=TURN.NONE)
 		{
 			
 			savePreviousTurnScore();
@@ -1840,6 +1840,7 @@ public class GameController : MonoBehaviour
 	
 	void BustEvent(TURN present_turn)
 	{
+		TurnControll=TURN.NONE;
 		if(present_turn==TURN.USERTURN)
 			
 		{
@@ -1953,7 +1954,7 @@ public class GameController : MonoBehaviour
 		}
 		else if(_GamePlayTypes==GAMEPLAYTYPES.SinglePlayer)
 		{
-			if(ScoreStatus.SetsPlayed>ScoreStatus.SetsToBeChecked())
+			if(ScoreStatus.SetsWon>ScoreStatus.SetsToBeChecked()||ScoreStatus.SetsLost>ScoreStatus.SetsToBeChecked())
 			{
 				
 				if(ScoreStatus.SetsWon>ScoreStatus.SetsLost)
@@ -2130,7 +2131,7 @@ public class GameController : MonoBehaviour
 			
 			_soundPlayer.playClip("TimeUp");
 			
-			cashWonForPlayer1=Mathf.CeilToInt(ScoreStatus.playerTotalScore/100);
+			cashWonForPlayer1=Mathf.CeilToInt(ScoreStatus.playerTotalScore/100f);
 			PlayerPrefs.SetInt("DartsCoins",PlayerPrefs.GetInt("DartsCoins")+cashWonForPlayer1) ;
 			
 			if(PlayerPrefs.GetInt("DartsTimeHighScore")<ScoreStatus.playerTotalScore)

@@ -52,6 +52,11 @@ public class SinglePlayerScreenManager : GUIItemsManager
 
     void OnEnable()
     {
+        if (Application.loadedLevel == 2)
+        {
+            OnDisable();
+            return;
+        }
         // Scene 3 also hides the play button and its image.
         if (Application.loadedLevel ==3)
         {

@@ -114,8 +114,8 @@ public class TimeUpScreenMAnager : GUIItemsManager {
 
         switch (ExternalInterfaceHandler.Instance.BuildType)
         {
-            // Free changes nothing, so both coin objects keep their scene state.
             case eEXTERNAL_Build_Type.Free:
+                _GoCoinCustom.SetActive(false);
                 break;
 
             case eEXTERNAL_Build_Type.Premium:

@@ -29,6 +29,6 @@ public class JsonTests
 		Assert.Null(JSONObjectExt.jsonObjectify(new SortedDictionary<string, object>()));
 		Assert.Null(JSONObjectExt.jsonObjectify(3.5m));
 		Assert.Equal("{\"a\":null}", JSONObjectExt.encode(new Dictionary<string, object> { { "a", new List<int>() } }));
-		Assert.Throws<System.NullReferenceException>(() => JSONObjectExt.jsonObjectify(null));
+		Assert.Null(JSONObjectExt.jsonObjectify(null));
 	}
 }

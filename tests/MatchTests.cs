@@ -30,7 +30,7 @@ public class MatchTests
 		game.Throw("T_20", "T_19", "D_2");
 		Assert.Equal(0, game.Controller.ScoreStatus.playerTotalScore);
 		game.Run("wait 2");
-		Assert.Equal("YouWinSelectionScreen", game.MainScreen);
+		Assert.Equal(("YouWinSelectionScreen", TURN.NONE), (game.MainScreen, game.Controller.TurnControll));
 		Assert.Equal(650, game.Coins);
 		Assert.Equal(("4", "2", "0", "100"), (game.Text("P1_T20"), game.Text("P1_100"), game.Text("P1_Bulls"), game.Text("P1_cash")));
 
@@ -56,10 +56,11 @@ public class MatchTests
 	public void TheComputerWinsWhenThePlayerKeepsMissing()
 	{
 		var game = StartMatch();
+		Random.InitState(1); // the computer's winning dart is the third of its turn
 		for (int turn = 0; turn < 40 && game.MainScreen == "GamePlayScreen"; turn++)
 			game.Throw("S_1", "S_1", "S_1");
 		game.Run("wait 2");
-		Assert.Equal("YouLoseSelectionScreen", game.MainScreen);
+		Assert.Equal(("YouLoseSelectionScreen", TURN.NONE), (game.MainScreen, game.Controller.TurnControll));
 		Assert.Equal(550, game.Coins);
 		Assert.Equal("100", game.Text("P2_cash"));
 	}
@@ -81,6 +82,24 @@ public class MatchTests
 		Assert.Equal(750, game.Coins);
 	}
 
+	[Fact]
+	public void AFiveSetMatchGoesOnUntilASideHasWonThree()
+	{
+		var game = StartMatch("tap SetNextButton", "tap SetNextButton");
+		game.Throw("T_20", "T_20", "T_20");
+		game.Throw("T_20", "T_19", "D_2");
+		for (int turn = 0; turn < 40 && game.Controller.ScoreStatus.SetsLost == 0; turn++)
+			game.Throw("z_0", "z_0", "z_0");
+		game.Throw("T_20", "T_20", "T_20");
+		game.Throw("T_20", "T_19", "D_2");
+		Assert.Contains("SetsIndex=2 - 1", game.Run("wait 1"));
+		Assert.Equal("GamePlayScreen", game.MainScreen);
+		game.Throw("T_20", "T_20", "T_20");
+		game.Throw("T_20", "T_19", "D_2");
+		game.Run("wait 2");
+		Assert.Equal("YouWinSelectionScreen", game.MainScreen);
+	}
+
 	[Theory]
 	[InlineData(1, 0)]
 	[InlineData(3, 1)]
@@ -88,7 +107,7 @@ public class MatchTests
 	[InlineData(7, 3)]
 	[InlineData(9, 4)]
 	[InlineData(2, 1)]
-	public void SetsToBeCheckedIsHowManySetsAMatchMustGoPast(int sets, int toBeChecked) =>
+	public void SetsToBeCheckedIsHowManySetsASideMustWinMoreThan(int sets, int toBeChecked) =>
 		Assert.Equal(toBeChecked, new GameController.SCORESTATUSIN3D { NoOfSetsToBePlayed = sets }.SetsToBeChecked());
 
 	[Theory]

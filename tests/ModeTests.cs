@@ -40,7 +40,8 @@ public class ModeTests
 		Assert.InRange(int.Parse(game.Controller.TimerText.text), 50, 59);
 		game.Run("wait 60");
 		Assert.Equal("TimesUpScreen", game.MainScreen);
-		Assert.Equal(601, game.Coins);
+		Assert.Equal(602, game.Coins);
+		Assert.False(game.Controller._guiHandler._mainScreenManager._CurrentScreen.GetComponent<TimeUpScreenMAnager>()._GoCoinCustom.activeSelf);
 		Assert.Equal(175, PlayerPrefs.GetInt("DartsTimeHighScore"));
 		Assert.Contains("Send_Score(175)", NativePlatform.Requests);
 		Assert.Equal(("175", "175"), (game.Text("Score"), game.Text("HighScore")));

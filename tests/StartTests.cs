@@ -49,17 +49,19 @@ public class StartTests
 	}
 
 	[Theory]
-	[InlineData(25, 2, 250)]
-	[InlineData(25, 3, 500)]
-	[InlineData(25, 4, 750)]
-	[InlineData(25, 5, 1000)]
-	[InlineData(25, 7, 1000)]
-	[InlineData(50, 4, 100)]
-	[InlineData(1, 3, 0)]
-	public void DailyBonusFollowsTheStreak(int hoursSinceLastBonus, int streak, int bonus)
+	[InlineData(0, 1, 2, 250)]
+	[InlineData(0, 1, 3, 500)]
+	[InlineData(0, 1, 4, 750)]
+	[InlineData(0, 1, 5, 1000)]
+	[InlineData(0, 1, 7, 1000)]
+	[InlineData(0, 2, 4, 100)]
+	[InlineData(0, 0, 3, 0)]
+	[InlineData(0, 0.001, 2, 250)]
+	[InlineData(12, 0, 4, 100)]
+	public void DailyBonusFollowsTheStreak(int monthsSinceLastBonus, double daysSinceLastBonus, int streak, int bonus)
 	{
 		string prefs = Path.Combine(Path.GetTempPath(), "darts-test-" + Path.GetRandomFileName());
-		DateTime last = DateTime.Now.AddHours(-hoursSinceLastBonus);
+		DateTime last = DateTime.Today.AddMonths(-monthsSinceLastBonus).AddDays(-daysSinceLastBonus);
 		File.WriteAllLines(prefs, new[]
 		{
 			"i\tfirstTime\t1", "i\tOneTime\t1", "i\tDartsCoins\t0", "i\tBounsSequence1\t1", "i\tBounsSequence\t" + streak,

@@ -15,7 +15,7 @@ namespace CJSON {
 		public static string encode(object o)
 		{
 			JSONObject je = jsonObjectify(o);
-			return je.print();
+			return je == null ? "null" : je.print();
 		}
 		/// <summary>
 		/// Decode the specified JSON string, returns JSONObject.
@@ -28,11 +28,13 @@ namespace CJSON {
 		}
 		/// <summary>
 		/// Only string, ArrayList, Dictionary&lt;string,object&gt;, bool and primitive numbers are
-		/// mapped; any other type returns null, and a null input throws at GetType.
+		/// mapped; any other type, and a null input, returns null.
 		/// </summary>
 		public static JSONObject jsonObjectify(object o)
 		{
 			JSONObject j = null;
+			if(o == null)
+				return j;
 			Type oType = o.GetType();
 			// Exact type checks: a subclass of ArrayList or another dictionary type falls through
 			// and yields null.
