@@ -36,7 +36,6 @@ public class MainMenuScreenManager : GUIItemsManager
 	private bool isGameQuiting = false;
 	void Start ()
 	{
-		bool bChecker = true;
 		Instance = this;
 		
 		Init ();
@@ -69,17 +68,17 @@ public class MainMenuScreenManager : GUIItemsManager
 				bool _enable = FentaNorConstants._BackButtonEnable;
 				if(_enable == false)
 				{
-					base.Invoke("BackButttonEnable",2f);
-				}else if(_enable == bChecker)
+					Invoke("BackButttonEnable",2f);
+				}else if(_enable == true)
 				{
-					base.Invoke("BackButttonEnable",0.2f);
+					Invoke("BackButttonEnable",0.2f);
 				}
 		}
 		 if(GameSceneHandler.Instance._eGameStates == GameSceneHandler.eGameStates.M_Sports_Mode)
 		 {
 			// Hides the play button at 0.03 s and shows it again at 0.04 s, leaving it active.
-			base.Invoke("PlayButtonDisable",0.03f);
-			base.Invoke("PlayButtonEnable",0.04f);
+			Invoke("PlayButtonDisable",0.03f);
+			Invoke("PlayButtonEnable",0.04f);
 		 }
 	}
 	public void PlayButtonEnable()
