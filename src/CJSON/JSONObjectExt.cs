@@ -23,8 +23,7 @@ namespace CJSON {
 		/// <param name="encodedStr">Encoded string.</param>
 		public static JSONObject decode(string encodedStr)
 		{
-			JSONObject je = new JSONObject(encodedStr);
-			return je;			
+			return new JSONObject(encodedStr);
 		}
 		/// <summary>
 		/// Only string, ArrayList, Dictionary&lt;string,object&gt;, bool and primitive numbers are
