@@ -574,7 +574,7 @@ public class GameController : MonoBehaviour
 		
 		
 		
-		DartSequenceScore=new int[3];
+		DartSequenceScore=new int[dartcountneeded];
 		cam.clearFlags =CameraClearFlags.SolidColor;
 		switch(screenIndex)
 		{
@@ -700,7 +700,7 @@ public class GameController : MonoBehaviour
 		if(_GameMode!=GAMEMODES._TicTacToe)
 		{
 			PlayerNameText=scoringObj.Find("PlayerName").GetComponent<TextMesh>();
-			PlayerNameText.GetComponent<TextMesh>().text=ScoreStatus.PlayerName;
+			PlayerNameText.text=ScoreStatus.PlayerName;
 			
 			PlayerScoresText[0]=scoringObj.Find("P1Score").GetComponent<TextMesh>();
 			PlayerScoresText[1]=scoringObj.Find("P2Score").GetComponent<TextMesh>();
@@ -726,7 +726,7 @@ public class GameController : MonoBehaviour
 			
 			
 			
-			for(int i=0;i<3;i++)
+			for(int i=0;i<dartcountneeded;i++)
 			{
 				PlayerScoresText[i].text=string.Empty;
 				OpponentScoresText[i].text=string.Empty;
