@@ -60,7 +60,7 @@ public class CoinShopScreenManager : GUIItemsManager
 	public override void OnSelectedEvent (GUIItem item)
 	{
 		if (meState == eGUI_ITEMS_MANAGER_STATE.Settled && _screenManager != null) {
-			_sGameController._soundPlayer.playClip("Button");;
+			_sGameController._soundPlayer.playClip("Button");
 			// Button names must match the GameObject names exactly. Amounts: 0→100, 1→5000,
 			// 2→17500, 3→40000, 4→90000.
 			if (item.name == "1DollarButton") {

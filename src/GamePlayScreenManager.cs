@@ -12,7 +12,7 @@ public class GamePlayScreenManager : GUIItemsManager
 		GamePLAY ();
 		_sGameController = GameController.instance;
 		// Requires a child object named "PauseButton".
-		_sGameController._guiHandler.pauseScreen = transform.Find ("PauseButton").gameObject as GameObject;
+		_sGameController._guiHandler.pauseScreen = transform.Find ("PauseButton").gameObject;
 		// Background full-screen ads are off during play; the main menu turns them back on.
 		ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Deactivate;
 		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Banner_Top_Ads,string.Empty,null);
@@ -24,7 +24,7 @@ public class GamePlayScreenManager : GUIItemsManager
 	public override void OnSelectedEvent (GUIItem item)
 	{
 		if (meState == eGUI_ITEMS_MANAGER_STATE.Settled && _screenManager != null) {
-			_sGameController._soundPlayer.playClip("Button");;
+			_sGameController._soundPlayer.playClip("Button");
 			if (item.name == "PauseButton") {
 				ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_FullScreen_Ads,"2",null);
 				_sGameController.PauseEvent ();
