@@ -91,16 +91,14 @@ public class TTTGameLostScreenManager : GUIItemsManager {
                   
             if (item.name == "HomeButton")
             {
-                GameSceneHandler tLoadingscreen = Gamehandler.Instance._LoadingScreenManager;
                 // The loading screen is requested first, and the real move runs at least 0.01 s
                 // later. Invoke runs on scaled time, so it waits while Time.timeScale is 0.
-                tLoadingscreen.LoadScreen("LoadingScreenToMain");
+                Gamehandler.Instance._LoadingScreenManager.LoadScreen("LoadingScreenToMain");
                 Invoke("HomeforGame", 0.01f);
             }
             else if (item.name == "RestartButton")
             {
-                GameSceneHandler tLoadingscreen = Gamehandler.Instance._LoadingScreenManager;
-                tLoadingscreen.LoadScreen("LoadingScreenToMain");
+                Gamehandler.Instance._LoadingScreenManager.LoadScreen("LoadingScreenToMain");
                 Invoke("RestartGame", 0.01f);
             }
             else if (item.name == "CoinButton")
@@ -121,8 +119,7 @@ public class TTTGameLostScreenManager : GUIItemsManager {
     public override void OnBackButton(string tString)
     {
 
-        GameSceneHandler tLoadingscreen = Gamehandler.Instance._LoadingScreenManager;
-        tLoadingscreen.LoadScreen("LoadingScreenToMain");
+        Gamehandler.Instance._LoadingScreenManager.LoadScreen("LoadingScreenToMain");
         Invoke("HomeforGame", 0.01f);
     }
 

@@ -183,8 +183,7 @@ public class TimeUpFentanorScreenManager : GUIItemsManager
             }
             else if (item.name == "RestartButton")
             {
-                GameSceneHandler tLoadingscreen = Gamehandler.Instance._LoadingScreenManager;
-                tLoadingscreen.LoadScreen("LoadingScreenToMain");
+                Gamehandler.Instance._LoadingScreenManager.LoadScreen("LoadingScreenToMain");
                 Invoke("RestartGame", 0.01f);
                 // M-Sports is told a game started straight away. RestartGame itself runs 0.01 s
                 // later, behind the loading screen.
@@ -233,8 +232,7 @@ public class TimeUpFentanorScreenManager : GUIItemsManager
 
         // Back goes home through the loading screen. HomeFromGame runs 0.01 s later in scaled
         // time.
-        GameSceneHandler tLoadingscreen = Gamehandler.Instance._LoadingScreenManager;
-        tLoadingscreen.LoadScreen("LoadingScreenToMain");
+        Gamehandler.Instance._LoadingScreenManager.LoadScreen("LoadingScreenToMain");
         Invoke("HomeforGame", 0.01f);
     }
 

@@ -170,8 +170,7 @@ public class TimeUpScreenMAnager : GUIItemsManager {
     {
         // Back goes home through the loading screen. HomeFromGame runs 0.01 s later in scaled
         // time.
-        GameSceneHandler tLoadingscreen = Gamehandler.Instance._LoadingScreenManager;
-        tLoadingscreen.LoadScreen("LoadingScreenToMain");
+        Gamehandler.Instance._LoadingScreenManager.LoadScreen("LoadingScreenToMain");
         Invoke("HomeforGame", 0.01f);
     }
 
